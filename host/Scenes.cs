@@ -1,0 +1,54 @@
+// The game's scenes, built in code with only the objects that the scripts look up or use. Each
+// button is a collider bound to the script method that the scene's event system would call.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+static class Scenes
+{
+    public static void Register()
+    {
+        Engine.scenes[1] = ("HomeScreen", Home);
+    }
+
+    static GameObject Make(string name, float x, float y, Transform parent = null, float z = 0)
+    {
+        var o = new GameObject(name);
+        o.transform.parent = parent;
+        o.transform.localPosition = new Vector3(x, y, z);
+        return o;
+    }
+
+    static GameObject Button(string name, float x, float y, Action click, Transform parent = null)
+    {
+        var o = Make(name, x, y, parent);
+        o.transform.localScale = new Vector3(2, 1, 1);
+        o.AddComponent<SpriteRenderer>();
+        o.AddComponent<Collider>().onClick = click;
+        return o;
+    }
+
+    /// <summary>An inactive panel in front of everything, its buttons in a row.</summary>
+    static GameObject Dialog(string name, params (string name, Action click)[] buttons)
+    {
+        var dialog = Make(name, 0, 0, null, -6);
+        for (int i = 0; i < buttons.Length; i++)
+            Button(buttons[i].name, 3 * i - 4.5f, -2, buttons[i].click, dialog.transform);
+        dialog.SetActive(false);
+        return dialog;
+    }
+
+    static void Home()
+    {
+        var home = new GameObject("HomeScreen").AddComponent<HomeScreenScript>();
+        home.Buttons = new[]
+        {
+            Button("Play", 0, 1, home.PlayButton).transform,
+            Button("Share", -3, -1, home.ShareButton).transform,
+            Button("Sound", 0, -1, home.SoundButton).transform,
+            Button("RateUs", 3, -1, home.RateUs).transform,
+        };
+        Button("Rate", -3, -3, home.RateButton);
+        Button("MoreGames", 3, -3, home.ButtonMoreGames).AddComponent<MoreGameButton>();
+    }
+}

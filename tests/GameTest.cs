@@ -1,0 +1,28 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts the program as the host does and types its commands.</summary>
+public abstract class GameTest
+{
+    readonly StringWriter output = new StringWriter();
+
+    protected GameTest()
+    {
+        LevelScreenScript1.LastLevel = 0;
+        Engine.Out = output;
+        Game.Start();
+    }
+
+    /// <summary>Runs the commands and returns what they printed.</summary>
+    protected string Run(params string[] commands)
+    {
+        output.GetStringBuilder().Clear();
+        foreach (var command in commands) Game.Run(command);
+        return output.ToString();
+    }
+
+    protected static GameObject Find(string name) => GameObject.Find(name);
+}
