@@ -24,5 +24,12 @@ public abstract class GameTest
         return output.ToString();
     }
 
+    /// <summary>Loads the scene as the scripts do and runs its first frame.</summary>
+    protected void Open(string scene)
+    {
+        Application.LoadLevel(scene);
+        Run("wait 0.04");
+    }
+
     protected static GameObject Find(string name) => GameObject.Find(name);
 }

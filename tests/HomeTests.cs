@@ -10,7 +10,7 @@ public class HomeTests : GameTest
         Assert.Contains("ad: interstitial asked for", tapped);
         Assert.Contains("sound buttonClick3 volume 1", tapped);
         Assert.DoesNotContain("LevelScreen2", tapped);
-        Assert.Contains("LevelScreen2", Run("wait 0.05"));
+        Assert.Contains("scene loaded: LevelScreen2", Run("wait 0.05"));
     }
 
     [Fact]
