@@ -11,6 +11,9 @@ static class Scenes
         Engine.scenes[0] = ("LevelScreen1", Pages);
         Engine.scenes[1] = ("HomeScreen", Home);
         Engine.scenes[2] = ("LevelScreen2", Picker);
+        Engine.scenes[3] = ("1", HiddenObjects);
+        Engine.scenes[4] = ("2", Case);
+        Engine.scenes[5] = ("3", HiddenObjects);
     }
 
     static GameObject Make(string name, float x, float y, Transform parent = null, float z = 0)
@@ -88,5 +91,74 @@ static class Scenes
         Button("Next", 5, -3, pages.NextButton);
         Button("Prev", -5, -3, pages.PrvButton);
         Button("Home", 0, -3, pages.HomeButton);
+    }
+
+    /// <summary>Levels "1" and "3": ten objects to find, a panel entry of the same name for each, the timer, hints and dialogs.</summary>
+    static void HiddenObjects()
+    {
+        new GameObject("Main Camera").AddComponent<Camera>();
+        var level = new GameObject("MainScript").AddComponent<MainScript>();
+        level.ListOfObject = new List<GameObject>();
+        level.ObjectToFind = new List<string>();
+        level.panelObjects = new GameObject[10];
+        for (int i = 0; i < 10; i++)
+        {
+            var name = "obj" + (i + 1);
+            var found = Make(name, 3 * (i % 5) - 6, 2 - 3 * (i / 5));
+            found.AddComponent<Collider>();
+            level.ListOfObject.Add(found);
+            if (i < 5) level.ObjectToFind.Add(name);
+            level.panelObjects[i] = Make(name, 1.5f * i - 6.75f, -4);
+            level.panelObjects[i].AddComponent<SpriteRenderer>();
+        }
+        var timer = Make("Timernew", 6, 4);
+        timer.AddComponent<TextMesh>();
+        timer.AddComponent<ScalingScaleOut>().enabled = false;
+        Make("ParticleComplite", 0, 0).AddComponent<ParticleSystem>();
+        Make("HintPArticle", 0, 0).AddComponent<ParticleSystem>();
+        level.HintText = Make("HintText", -6, 3).AddComponent<TextMesh>();
+        Button("Hint", -6, 4, level.ButtonHint);
+        level.LevelFaileDialog = Dialog("LevelFaileDialog", ("Retry", level.RetertButton), ("Level", level.LevelButton), ("Share", level.ShareButton));
+        level.LevelCompliteDialog = Dialog("LevelCompliteDialog", ("Retry", level.RetertButton), ("Level", level.LevelButton),
+            ("Next", level.NextLevelButton), ("Share", level.ShareButton));
+    }
+
+    /// <summary>Level "2": the main button off screen, the panel with the two boxes, five items to drag onto the blank, the win and fail panels.</summary>
+    static void Case()
+    {
+        new GameObject("Main Camera").AddComponent<Camera>();
+        var game = new GameObject("Script1").AddComponent<Script1>();
+        game.MainButton = Button("MainButton", -12, -3, game.MainButtonClick);
+        game.Panel = Make("Panel", 0, 0);
+        game.Box1 = Button("Box1", -14, 0, () => game.ChouseRight(0), game.Panel.transform).transform;
+        game.Box2 = Button("Box2", 14, 0, () => game.ChouseRight(1), game.Panel.transform).transform;
+        foreach (var box in new[] { game.Box1, game.Box2 })
+        {
+            box.localScale = new Vector3(4, 3, 1);
+            box.GetComponent<Collider>().enabled = false;
+        }
+        game.TextAnswer = Make("TextAnswer", 0, 3, game.Panel.transform).AddComponent<TextMesh>();
+        game.Panel.SetActive(false);
+        game.blankObject = Make("blankObject", 2.5f, 0, null, -4.5f);
+        game.blankObject.transform.localScale = new Vector3(2, 2, 1);
+        game.blankObject.AddComponent<SpriteRenderer>();
+        game.blankObject.SetActive(false);
+        game.dragObject = new Transform[5];
+        game.posObjects = new Transform[5];
+        game.SetObject = new GameObject[5];
+        for (int i = 0; i < 5; i++)
+        {
+            game.posObjects[i] = Make("pos" + (i + 1), 3 * i - 6, -4).transform;
+            var item = Make("pepar_" + (i + 1), 3 * i - 6, -10);
+            item.AddComponent<Collider>().enabled = false;
+            game.dragObject[i] = item.transform;
+            game.SetObject[i] = Make("Set" + (i + 1), 0.5f * i + 1.5f, 0, null, -5);
+            game.SetObject[i].SetActive(false);
+        }
+        game.jail = Make("jail", 2.5f, 10, null, -5).transform;
+        game.tranChar1 = Make("tranChar1", 0, -10).transform;
+        game.tranChar2 = Make("tranChar2", 12, 0).transform;
+        game.caseFailParent = Dialog("caseFailParent", ("Retry", game.RetertButton), ("Level", game.LevelButton), ("RateUs", game.RateUs)).transform;
+        game.LevelCompliteUi = Dialog("LevelCompliteUi", ("Retry", game.RetertButton), ("Level", game.LevelButton), ("RateUs", game.RateUs));
     }
 }

@@ -48,12 +48,12 @@ public class MainScript : MonoBehaviour
     {
         if (isGameOver == true)
             return;
-        // timer1 starts at 1.22 and loses about 1/120 per second, so the shown count (timer1 ×
-        // 100, floored) begins at 122 and drops by roughly one every 1.2 seconds, reaching 0 after
-        // about 146 seconds.
-        timer1 -= 0.008333334f * Time.deltaTime;
+        // timer1 starts at 1.22 and loses about 1/120 per second. The shown count (timer1 × 100,
+        // floored) is taken before the frame's loss, so it begins at 122 and drops by roughly one
+        // every 1.2 seconds, reaching 0 after about 146 seconds.
         time = Mathf.FloorToInt(timer1 * 100);
         Timer.text = "Time : " + time;
+        timer1 -= 0.008333334f * Time.deltaTime;
         // Checking isEfactOn makes the pulse and the red colour switch on once, even though time
         // stays at 5 for several frames.
         if (time == 5 && isEfactOn == false)

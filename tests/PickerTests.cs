@@ -53,6 +53,18 @@ public class PickerTests : GameTest
     }
 
     [Fact]
+    public void TheFocusedCardLoadsItsLevelAndAnOffCardTakesNoTap()
+    {
+        Open("LevelScreen2");
+        Assert.Equal("", Run("tap 8 0"));
+        var tapped = Run("tap Card1", "wait 0.45");
+        Assert.Contains("ad: interstitial", tapped);
+        Assert.Contains("sound buttonClick2", tapped);
+        Assert.DoesNotContain("scene loaded", tapped);
+        Assert.Contains("scene loaded: 1", Run("wait 0.05"));
+    }
+
+    [Fact]
     public void HomeAndEscapeLeaveThePicker()
     {
         Open("LevelScreen2");
@@ -65,15 +77,15 @@ public class PickerTests : GameTest
     public void PagesFlipAndTheirButtonsLoadLevelsOrGoHome()
     {
         Open("LevelScreen1");
+        Run("tap Prev");
         Assert.NotNull(Find("Level1"));
         Run("tap Next", "tap Next", "tap Next");
         Assert.Null(Find("Page2"));
-        Assert.NotNull(Find("Page3"));
+        Assert.NotNull(Find("Level3"));
         Run("tap Prev");
         Assert.Null(Find("Level3"));
-        Assert.Contains("scene 2", Run("tap Level2"));
-        Run("tap Prev", "tap Prev");
-        Assert.NotNull(Find("Page1"));
+        Assert.Contains("scene loaded: 2", Run("tap Level2"));
+        Open("LevelScreen1");
         Assert.Contains("scene loaded: HomeScreen", Run("tap Home"));
         Open("LevelScreen1");
         Assert.Contains("scene loaded: HomeScreen", Run("key Escape"));
