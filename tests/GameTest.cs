@@ -31,5 +31,15 @@ public abstract class GameTest
         Run("wait 0.04");
     }
 
+    /// <summary>The tap asks for an ad and plays the click at once, and the scene loads 0.5 s later.</summary>
+    protected void AssertLoadsAfterAdAndClick(string tap, string click, string scene)
+    {
+        var tapped = Run(tap, "wait 0.45");
+        Assert.Contains("ad: interstitial", tapped);
+        Assert.Contains(click, tapped);
+        Assert.DoesNotContain("scene loaded", tapped);
+        Assert.Contains("scene loaded: " + scene, Run("wait 0.05"));
+    }
+
     protected static GameObject Find(string name) => GameObject.Find(name);
 }

@@ -4,14 +4,8 @@ using Xunit;
 public class HomeTests : GameTest
 {
     [Fact]
-    public void PlayAsksForAnAdClicksAndOpensThePickerHalfASecondLater()
-    {
-        var tapped = Run("tap Play", "wait 0.45");
-        Assert.Contains("ad: interstitial asked for", tapped);
-        Assert.Contains("sound buttonClick3 volume 1", tapped);
-        Assert.DoesNotContain("LevelScreen2", tapped);
-        Assert.Contains("scene loaded: LevelScreen2", Run("wait 0.05"));
-    }
+    public void PlayAsksForAnAdClicksAndOpensThePickerHalfASecondLater() =>
+        AssertLoadsAfterAdAndClick("tap Play", "sound buttonClick3 volume 1", "LevelScreen2");
 
     [Fact]
     public void ShareOpensTheShareSheetWithTheStoreLink()

@@ -84,11 +84,8 @@ public class LevelTests : GameTest
     public void DialogButtonsLoadTheirScenesAfterAnAdAndAClick()
     {
         FindAll(1, 10);
-        var retry = Run("wait 0.5", "tap Retry", "wait 0.45");
-        Assert.Contains("ad: interstitial", retry);
-        Assert.Contains("sound buttonClick3 volume 0.35", retry);
-        Assert.DoesNotContain("scene loaded", retry);
-        Assert.Contains("scene loaded: 1", Run("wait 0.05"));
+        Run("wait 0.5");
+        AssertLoadsAfterAdAndClick("tap Retry", "sound buttonClick3 volume 0.35", "1");
         Run("wait 0.02");
         FindAll(1, 10);
         Assert.Contains("scene loaded: LevelScreen2", Run("wait 0.5", "tap Level", "wait 0.5"));

@@ -57,11 +57,7 @@ public class PickerTests : GameTest
     {
         Open("LevelScreen2");
         Assert.Equal("", Run("tap 8 0"));
-        var tapped = Run("tap Card1", "wait 0.45");
-        Assert.Contains("ad: interstitial", tapped);
-        Assert.Contains("sound buttonClick2", tapped);
-        Assert.DoesNotContain("scene loaded", tapped);
-        Assert.Contains("scene loaded: 1", Run("wait 0.05"));
+        AssertLoadsAfterAdAndClick("tap Card1", "sound buttonClick2", "1");
     }
 
     [Fact]
