@@ -16,7 +16,7 @@ public class Script1 : MonoBehaviour {
     private RaycastHit hit;
     private Ray ray;
     private bool isDrag = false;
-    bool inpuX;
+    bool inputOn;
     string HitObjectName;
     private Transform dragObj;
     public Transform jail;
@@ -25,21 +25,21 @@ public class Script1 : MonoBehaviour {
     public Transform tranChar1, tranChar2;
     public GameObject LevelCompliteUi;
     Vector3 curPosition;
-    int actieCount = 0;
-    Color temecolor;
+    int activeCount = 0;
+    Color tempColor;
 	// Use this for initialization
 	void Start () 
     {
         MainButton.transform.DOMoveX(0, 0.3f);
-        inpuX = true;
+        inputOn = true;
 	}
 	
 	// Update is called once per frame
 	void Update () 
     {
-        // inpuX is false while a drop or a snap-back is being handled, and all input is ignored
+        // inputOn is false while a drop or a snap-back is being handled, and all input is ignored
         // until it is turned back on.
-        if (inpuX == false)
+        if (inputOn == false)
             return;
         if (Input.GetMouseButtonDown(0))
         {
@@ -59,7 +59,7 @@ public class Script1 : MonoBehaviour {
         else if(Input.GetMouseButtonUp(0))
         {
             isDrag = false;
-            StartCoroutine(Repostion());
+            StartCoroutine(Reposition());
         }
         
 
@@ -75,7 +75,7 @@ public class Script1 : MonoBehaviour {
             { 
                
                 isDrag = false;
-                inpuX = false;
+                inputOn = false;
                 ActiveSetObject();
             }
 
@@ -98,12 +98,12 @@ public class Script1 : MonoBehaviour {
 
         }
         // The count goes up even when no name matched.
-        actieCount++;
-        if (actieCount == 5)
+        activeCount++;
+        if (activeCount == 5)
         {
             StartCoroutine(WinAnimation());
         }
-        inpuX = true;
+        inputOn = true;
     }
 
     public void MainButtonClick()
@@ -155,7 +155,7 @@ public class Script1 : MonoBehaviour {
 
     IEnumerator ObjectAnimation()
     {
-        temecolor = TextAnswer.color;
+        tempColor = TextAnswer.color;
         TextAnswer.transform.localScale = Vector3.zero;
         TextAnswer.text = "Right";
         TextAnswer.transform.DOScale(new Vector3(0.14f,0.14f,1), 0.5f);
@@ -165,8 +165,8 @@ public class Script1 : MonoBehaviour {
         // hidden.
         while (fade > 0)
         {
-            temecolor.a = fade;
-            TextAnswer.color = temecolor;
+            tempColor.a = fade;
+            TextAnswer.color = tempColor;
             yield return new WaitForSeconds(0.05f);
             fade -= 0.1f;
         }
@@ -190,7 +190,7 @@ public class Script1 : MonoBehaviour {
 
     IEnumerator Wrong()
     {
-        temecolor = TextAnswer.color;
+        tempColor = TextAnswer.color;
         TextAnswer.transform.localScale = Vector3.zero;
         TextAnswer.text = "Wrong";
         TextAnswer.transform.DOScale(new Vector3(0.14f, 0.14f, 1), 0.5f);
@@ -198,8 +198,8 @@ public class Script1 : MonoBehaviour {
         float fade = 1;
         while (fade > 0)
         {
-            temecolor.a = fade;
-            TextAnswer.color = temecolor;
+            tempColor.a = fade;
+            TextAnswer.color = tempColor;
             yield return new WaitForSeconds(0.05f);
             fade -= 0.1f;
         }
@@ -244,8 +244,7 @@ public class Script1 : MonoBehaviour {
         string popupMessage = "If you enjoy Criminal Investigation Agent, please take a moment to rate it. Thanks for your support!";
         SoundManager.instanse.PlayButtonSound(SoundClips.instanse.buttonClick2);
         Debug.Log("please Rate US");
-        AndroidRateUsPopUp c =
-                    AndroidRateUsPopUp.Create(
+        AndroidRateUsPopUp.Create(
                         "Rate Us", popupMessage, InstalURL);
     }
     /// <summary>
@@ -253,9 +252,9 @@ public class Script1 : MonoBehaviour {
     /// have to be the same length. After a successful drop, dragObj is set back to null here as
     /// well.
     /// </summary>
-    IEnumerator Repostion()
+    IEnumerator Reposition()
     {
-        inpuX = false;
+        inputOn = false;
         if (dragObj != null)
         {
 
@@ -268,7 +267,7 @@ public class Script1 : MonoBehaviour {
                 }
             }
         }
-        inpuX = true;
+        inputOn = true;
         dragObj = null;
     }
 
