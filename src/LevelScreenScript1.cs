@@ -15,10 +15,10 @@ public class LevelScreenScript1 : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
     {
-        InputX = true;
+        inputOn = true;
         Levels[LastLevel].transform.localScale = new Vector3(3, 3, 1);
         Levels[LastLevel].GetComponent<Collider>().enabled = true;
-        Levels[LastLevel].GetComponent<SpriteRenderer>().color = OrignalColor;
+        Levels[LastLevel].GetComponent<SpriteRenderer>().color = OriginalColor;
         currntLevel = LastLevel;
 
         // Cards are spaced 8 units apart, so the parent shifts by -8 × index to centre the chosen
@@ -26,7 +26,7 @@ public class LevelScreenScript1 : MonoBehaviour {
         LevelParent.position = new Vector3(LastLevel * -8, 0, 0);
         if (currntLevel == 0)
             {
-                PrvButton1.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.5f);
+                PrvButton1.GetComponent<SpriteRenderer>().color = lessAlphaColor;
                 PrvButton1.GetComponent<Collider>().enabled = false;
                 Debug.Log("next dissable");
             }
@@ -34,12 +34,12 @@ public class LevelScreenScript1 : MonoBehaviour {
         // disabled.
         if (currntLevel == Levels.Length - 1)
             {
-                NextButton1.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.5f);
+                NextButton1.GetComponent<SpriteRenderer>().color = lessAlphaColor;
                 NextButton1.GetComponent<Collider>().enabled = false;
                 Debug.Log("next dissable");
             }
     }
-    bool InputX = false;
+    bool inputOn = false;
 	// Update is called once per frame
 	void Update () 
     {
@@ -60,26 +60,26 @@ public class LevelScreenScript1 : MonoBehaviour {
 
     public void NextButton()
     {
-        if (InputX == true)
+        if (inputOn == true)
         StartCoroutine(ButtonManager(1));
     }
 
     public void PrvButton()
     {
-        if (InputX == true)
+        if (inputOn == true)
         StartCoroutine(ButtonManager(2));
     }
     public float LevelMoveSpeed = 0.3f;
     Color lessAlphaColor = new Color(1,1,1,0.5f);
-    Color OrignalColor = new Color(1,1,1,1);
+    Color OriginalColor = new Color(1,1,1,1);
     /// <summary>
-    /// InputX blocks further arrow presses until the slide ends. The focused card's collider is
+    /// inputOn blocks further arrow presses until the slide ends. The focused card's collider is
     /// only switched on again after the tween time plus 0.1 s, so it can't be tapped while still
     /// moving.
     /// </summary>
     IEnumerator ButtonManager(int index)
     {
-        InputX = false;
+        inputOn = false;
        
         SoundManager.instanse.PlayButtonSound(SoundClips.instanse.buttonClick2);
         if (index == 1)
@@ -88,17 +88,17 @@ public class LevelScreenScript1 : MonoBehaviour {
             // new card will then be the last one.
             if (currntLevel == Levels.Length - 2)
             {
-                NextButton1.GetComponent<SpriteRenderer>().color = new Color(1,1,1,0.5f);
+                NextButton1.GetComponent<SpriteRenderer>().color = lessAlphaColor;
                 NextButton1.GetComponent<Collider>().enabled =false;
                 Debug.Log("next dissable");
             }
             else
             {
-                NextButton1.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                NextButton1.GetComponent<SpriteRenderer>().color = OriginalColor;
                 NextButton1.GetComponent<Collider>().enabled = true;
             }
 
-            PrvButton1.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+            PrvButton1.GetComponent<SpriteRenderer>().color = OriginalColor;
             PrvButton1.GetComponent<Collider>().enabled = true;
           
             
@@ -112,7 +112,7 @@ public class LevelScreenScript1 : MonoBehaviour {
                 currntLevel++;
                 
                 Levels[currntLevel].transform.DOScale(new Vector3(3, 3, 1), LevelMoveSpeed);
-                Levels[currntLevel].GetComponent<SpriteRenderer>().color = OrignalColor;
+                Levels[currntLevel].GetComponent<SpriteRenderer>().color = OriginalColor;
 
                 yield return new WaitForSeconds(LevelMoveSpeed+0.1f);
                 Levels[currntLevel].GetComponent<Collider>().enabled = true;
@@ -123,17 +123,17 @@ public class LevelScreenScript1 : MonoBehaviour {
             // Likewise, being at 1 means the move lands on card 0, so the back arrow is disabled.
             if (currntLevel == 1)
             {
-                PrvButton1.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.5f);
+                PrvButton1.GetComponent<SpriteRenderer>().color = lessAlphaColor;
                 PrvButton1.GetComponent<Collider>().enabled = false;
                 Debug.Log("next dissable");
             }
             else
             {
-                PrvButton1.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                PrvButton1.GetComponent<SpriteRenderer>().color = OriginalColor;
                 PrvButton1.GetComponent<Collider>().enabled = true;
               
             }
-            NextButton1.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+            NextButton1.GetComponent<SpriteRenderer>().color = OriginalColor;
             NextButton1.GetComponent<Collider>().enabled = true;
             
             if (currntLevel > 0)
@@ -146,13 +146,13 @@ public class LevelScreenScript1 : MonoBehaviour {
                 currntLevel--;
                 // Going backwards, the card grows over a fixed 0.5 s rather than LevelMoveSpeed.
                 Levels[currntLevel].transform.DOScale(new Vector3(3, 3, 1), 0.5f);
-                Levels[currntLevel].GetComponent<SpriteRenderer>().color = OrignalColor;
+                Levels[currntLevel].GetComponent<SpriteRenderer>().color = OriginalColor;
                 yield return new WaitForSeconds(LevelMoveSpeed+0.1f);
                 Levels[currntLevel].GetComponent<Collider>().enabled = true;
               
             }
         }
-        InputX = true;
+        inputOn = true;
     }
 
     public void HomeButton()
@@ -161,18 +161,18 @@ public class LevelScreenScript1 : MonoBehaviour {
     }
 
     /// <summary>
-    /// The ad call runs on every press, while the InputX guard stops a second press from starting
+    /// The ad call runs on every press, while the inputOn guard stops a second press from starting
     /// another load during the 0.5 s wait.
     /// </summary>
     IEnumerator GoToLevel(int index)
     {
         AdMobScript._instanse.ShowIntertitsal();
-        if (InputX == true)
+        if (inputOn == true)
         {
-            InputX = false;
+            inputOn = false;
             SoundManager.instanse.PlayButtonSound(SoundClips.instanse.buttonClick2);
             yield return new WaitForSeconds(0.5f);
-            InputX = true;
+            inputOn = true;
             Application.LoadLevel(index);
         }
         yield return new WaitForSeconds(0);
