@@ -20,7 +20,7 @@ public class MainScript : MonoBehaviour
     public GameObject script;
     public TextMesh HintText;
     public TextMesh Timer;
-    float timer1 = 1.22f;
+    float countdown = 1.22f;
     int time;
     public GameObject LevelFaileDialog;
     public GameObject LevelCompliteDialog;
@@ -43,22 +43,22 @@ public class MainScript : MonoBehaviour
 
     // Update is called once per frame
 
-    bool isEfactOn = false;
+    bool isEffectOn = false;
     void Update()
     {
         if (isGameOver == true)
             return;
-        // timer1 starts at 1.22 and loses about 1/120 per second. The shown count (timer1 × 100,
-        // floored) is taken before the frame's loss, so it begins at 122 and drops by roughly one
-        // every 1.2 seconds, reaching 0 after about 146 seconds.
-        time = Mathf.FloorToInt(timer1 * 100);
+        // countdown starts at 1.22 and loses about 1/120 per second. The shown count (countdown ×
+        // 100, floored) is taken before the frame's loss, so it begins at 122 and drops by roughly
+        // one every 1.2 seconds, reaching 0 after about 146 seconds.
+        time = Mathf.FloorToInt(countdown * 100);
         Timer.text = "Time : " + time;
-        timer1 -= 0.008333334f * Time.deltaTime;
-        // Checking isEfactOn makes the pulse and the red colour switch on once, even though time
+        countdown -= 0.008333334f * Time.deltaTime;
+        // Checking isEffectOn makes the pulse and the red colour switch on once, even though time
         // stays at 5 for several frames.
-        if (time == 5 && isEfactOn == false)
+        if (time == 5 && isEffectOn == false)
         {
-            isEfactOn = true;
+            isEffectOn = true;
             Timer.GetComponent<ScalingScaleOut>().enabled = true;
             Timer.color = Color.red;
         }
@@ -90,7 +90,7 @@ public class MainScript : MonoBehaviour
                     // twice. ButtonHint also relies on this, since it only points at objects that
                     // are still active.
                     hit.collider.gameObject.SetActive(false);
-                    ObjectClickAnmation(hit.collider.gameObject);
+                    ObjectClickAnimation(hit.collider.gameObject);
 
                 }
             }
@@ -109,7 +109,7 @@ public class MainScript : MonoBehaviour
     /// The matching panel entry is dimmed by name, so panel objects must carry the same names as
     /// the scene objects.
     /// </summary>
-    void ObjectClickAnmation(GameObject Hit)
+    void ObjectClickAnimation(GameObject Hit)
     {
 
         ClickParticle.Stop();
