@@ -5,11 +5,11 @@ public class HomeScreenScript : MonoBehaviour {
 
     private int exitCount = 0;
     public Transform[] Buttons;
-    int randone;
+    int randomIndex;
     private string url = "https://play.google.com/store/apps/details?id=com.elvevia.criminalinvestigationagent";
 	// Use this for initialization
 	void Start () {
-        StartCoroutine(Efact());
+        StartCoroutine(Effect());
 	}
 	
 	// Update is called once per frame
@@ -58,9 +58,8 @@ public class HomeScreenScript : MonoBehaviour {
         string popupMessage = "If you enjoy Criminal Investigation Agent, please take a moment to rate it. Thanks for your support!";
         SoundManager.instanse.PlayButtonSound(SoundClips.instanse.buttonClick2);
         Debug.Log("please Rate US");
-        // Only creating the popup shows it; the returned instance isn't used afterwards.
-        AndroidRateUsPopUp c =
-                    AndroidRateUsPopUp.Create(
+        // Only creating the popup shows it.
+        AndroidRateUsPopUp.Create(
                         "Rate Us", popupMessage, InstalURL);
     }
     public void RateButton()
@@ -85,13 +84,13 @@ public class HomeScreenScript : MonoBehaviour {
     /// Every 1.2–2 seconds one of the first four buttons is punched at random. Random.Range with
     /// ints excludes the upper bound, so Buttons needs at least four entries.
     /// </summary>
-    IEnumerator Efact()
+    IEnumerator Effect()
     {
        
         while(true)
         {
-            randone = Random.Range(0, 4);
-            Buttons[randone].DOPunchScale(new Vector3(0.4f,0.4f,1),1,10,1);
+            randomIndex = Random.Range(0, 4);
+            Buttons[randomIndex].DOPunchScale(new Vector3(0.4f,0.4f,1),1,10,1);
             yield return new WaitForSeconds(Random.Range(1.2f,2f));
         }
 
